@@ -244,34 +244,34 @@ namespace COPTRLib
 	[ClassInterface(ClassInterfaceType.None)]
 	public sealed partial class _DCoPtrEvents_SinkHelper : _DCoPtrEvents
 	{
-		public void StatusUpdateEvent(int a)
+		public void StatusUpdateEvent(int Data)
 		{
 			// A sink holds a delegate for only one event kind and the other three stay null, so
 			// this check drops the events the sink was not created for.
 			if (m_StatusUpdateEventDelegate != null)
-				m_StatusUpdateEventDelegate(a);
+				m_StatusUpdateEventDelegate(Data);
 		}
-		public void OutputCompleteEvent(int a)
+		public void OutputCompleteEvent(int OutputID)
 		{
 			if (m_OutputCompleteEventDelegate != null)
-				m_OutputCompleteEventDelegate(a);
+				m_OutputCompleteEventDelegate(OutputID);
 		}
 		/// <summary>
-		/// d is passed by ref so a value the handler writes goes back to the control as the error
+		/// pErrorResponse is by ref, so what the handler writes goes back to the control as the error
 		/// response.
 		/// </summary>
-		public void ErrorEvent(int a, int b, int c, ref int d)
+		public void ErrorEvent(int ResultCode, int ResultCodeExtended, int ErrorLocus, ref int pErrorResponse)
 		{
 			if (m_ErrorEventDelegate != null)
-				m_ErrorEventDelegate(a,b,c, ref d);
+				m_ErrorEventDelegate(ResultCode, ResultCodeExtended, ErrorLocus, ref pErrorResponse);
 		}
 		/// <summary>
-		/// b and c are passed by ref so the handler can hand changed data back to the control.
+		/// pData and pString are by ref, so the handler can hand changed data back to the control.
 		/// </summary>
-		public void DirectIOEvent(int a, ref int b, ref string c)
+		public void DirectIOEvent(int EventNumber, ref int pData, ref string pString)
 		{
 			if (m_DirectIOEventDelegate != null)
-				m_DirectIOEventDelegate(a, ref b, ref c);
+				m_DirectIOEventDelegate(EventNumber, ref pData, ref pString);
 		}
 		/// <summary>
 		/// The cookie stays 0 until add_ stores the value returned by Advise.
