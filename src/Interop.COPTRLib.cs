@@ -303,7 +303,7 @@ namespace COPTRLib
 			m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(aUCOMIConnectionPoint));
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
-		public void add_StatusUpdateEvent(_DCoPtrEvents_StatusUpdateEventEventHandler a)
+		public void add_StatusUpdateEvent(_DCoPtrEvents_StatusUpdateEventEventHandler handler)
 		{
 			// Locking this makes add_ and remove_ calls run one at a time, so the sink list and
 			// connection point are never changed from two threads at once.
@@ -323,7 +323,7 @@ namespace COPTRLib
 				// The cookie is kept on the sink because Unadvise in the matching remove_ needs
 				// this exact value.
 				tmpSink.m_dwCookie = aCookie;
-				tmpSink.m_StatusUpdateEventDelegate = a;
+				tmpSink.m_StatusUpdateEventDelegate = handler;
 				m_aEventSinkHelpers.Add(tmpSink);
 			}
 			finally
@@ -331,7 +331,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_StatusUpdateEvent(_DCoPtrEvents_StatusUpdateEventEventHandler a)
+		public void remove_StatusUpdateEvent(_DCoPtrEvents_StatusUpdateEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -342,7 +342,7 @@ namespace COPTRLib
 					_DCoPtrEvents_SinkHelper tmpSink = ((_DCoPtrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
 					// A match is found by delegate Equals, and only the first matching sink is
 					// removed. A handler added twice needs two removals.
-					if ((tmpSink.m_StatusUpdateEventDelegate != null) && ((tmpSink.m_StatusUpdateEventDelegate.Equals(a) == true)))
+					if ((tmpSink.m_StatusUpdateEventDelegate != null) && (tmpSink.m_StatusUpdateEventDelegate.Equals(handler)))
 					{
 						// The break right after RemoveAt keeps the loop from reading past the
 						// shortened list through the stale count.
@@ -368,7 +368,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void add_OutputCompleteEvent(_DCoPtrEvents_OutputCompleteEventEventHandler a)
+		public void add_OutputCompleteEvent(_DCoPtrEvents_OutputCompleteEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -381,7 +381,7 @@ namespace COPTRLib
 				int aCookie = 0;
 				m_ConnectionPoint.Advise(tmpSink, out aCookie);
 				tmpSink.m_dwCookie = aCookie;
-				tmpSink.m_OutputCompleteEventDelegate = a;
+				tmpSink.m_OutputCompleteEventDelegate = handler;
 				m_aEventSinkHelpers.Add(tmpSink);
 			}
 			finally
@@ -389,7 +389,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_OutputCompleteEvent(_DCoPtrEvents_OutputCompleteEventEventHandler a)
+		public void remove_OutputCompleteEvent(_DCoPtrEvents_OutputCompleteEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -398,7 +398,7 @@ namespace COPTRLib
 				for (int i = 0; i < count; i++)
 				{
 					_DCoPtrEvents_SinkHelper tmpSink = ((_DCoPtrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
-					if ((tmpSink.m_OutputCompleteEventDelegate != null) && ((tmpSink.m_OutputCompleteEventDelegate.Equals(a) == true)))
+					if ((tmpSink.m_OutputCompleteEventDelegate != null) && (tmpSink.m_OutputCompleteEventDelegate.Equals(handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
 						m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
@@ -417,7 +417,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void add_ErrorEvent(_DCoPtrEvents_ErrorEventEventHandler a)
+		public void add_ErrorEvent(_DCoPtrEvents_ErrorEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -430,7 +430,7 @@ namespace COPTRLib
 				int aCookie = 0;
 				m_ConnectionPoint.Advise(tmpSink, out aCookie);
 				tmpSink.m_dwCookie = aCookie;
-				tmpSink.m_ErrorEventDelegate = a;
+				tmpSink.m_ErrorEventDelegate = handler;
 				m_aEventSinkHelpers.Add(tmpSink);
 			}
 			finally
@@ -438,7 +438,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_ErrorEvent(_DCoPtrEvents_ErrorEventEventHandler a)
+		public void remove_ErrorEvent(_DCoPtrEvents_ErrorEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -447,7 +447,7 @@ namespace COPTRLib
 				for (int i = 0; i < count; i++)
 				{
 					_DCoPtrEvents_SinkHelper tmpSink = ((_DCoPtrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
-					if ((tmpSink.m_ErrorEventDelegate != null) && ((tmpSink.m_ErrorEventDelegate.Equals(a) == true)))
+					if ((tmpSink.m_ErrorEventDelegate != null) && (tmpSink.m_ErrorEventDelegate.Equals(handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
 						m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
@@ -466,7 +466,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void add_DirectIOEvent(_DCoPtrEvents_DirectIOEventEventHandler a)
+		public void add_DirectIOEvent(_DCoPtrEvents_DirectIOEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -479,7 +479,7 @@ namespace COPTRLib
 				int aCookie = 0;
 				m_ConnectionPoint.Advise(tmpSink, out aCookie);
 				tmpSink.m_dwCookie = aCookie;
-				tmpSink.m_DirectIOEventDelegate = a;
+				tmpSink.m_DirectIOEventDelegate = handler;
 				m_aEventSinkHelpers.Add(tmpSink);
 			}
 			finally
@@ -487,7 +487,7 @@ namespace COPTRLib
 				System.Threading.Monitor.Exit(this);
 			}
 		}
-		public void remove_DirectIOEvent(_DCoPtrEvents_DirectIOEventEventHandler a)
+		public void remove_DirectIOEvent(_DCoPtrEvents_DirectIOEventEventHandler handler)
 		{
 			System.Threading.Monitor.Enter(this);
 			try
@@ -496,7 +496,7 @@ namespace COPTRLib
 				for (int i = 0; i < count; i++)
 				{
 					_DCoPtrEvents_SinkHelper tmpSink = ((_DCoPtrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
-					if ((tmpSink.m_DirectIOEventDelegate != null) && ((tmpSink.m_DirectIOEventDelegate.Equals(a) == true)))
+					if ((tmpSink.m_DirectIOEventDelegate != null) && (tmpSink.m_DirectIOEventDelegate.Equals(handler)))
 					{
 						m_aEventSinkHelpers.RemoveAt(i);
 						m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
