@@ -9,7 +9,7 @@ namespace COPTRLib
 	///
 	///Supported by the IDispatch interface.
 	///</summary>
-	[TypeLibType(4112)]
+	[TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
 	[Guid("C9E1AFB1-1172-11D7-83AD-0050DA238ADA")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport]
@@ -29,15 +29,15 @@ namespace COPTRLib
 		int Close();
 		
 		/// <summary>
-		/// TypeLibFunc 0x40 marks the method hidden in the type library. ClaimDevice and
+		/// TypeLibFuncFlags.FHidden marks the method hidden in the type library. ClaimDevice and
 		/// ReleaseDevice are the visible claim and release pair.
 		/// </summary>
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(131)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		int Claim([In]int Timeout);
 		
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(132)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		int Release();
@@ -122,28 +122,28 @@ namespace COPTRLib
 		/// The SO methods are hidden and their parameter lists match the four events below, one for
 		/// one.
 		/// </summary>
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(151)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void SODirectIO([In]int EventNumber, [In, MarshalAs(UnmanagedType.I4), Out]ref int pData, [MarshalAs(UnmanagedType.BStr), In, Out]ref string pString);
 		
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(152)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void SOError([In]int ResultCode, [In]int ResultCodeExtended, [In]int ErrorLocus, [In, MarshalAs(UnmanagedType.I4), Out]ref int pErrorResponse);
 		
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(153)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void SOOutputComplete([In]int OutputID);
 		
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[DispId(154)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void SOStatusUpdate([In]int Data);
 		
 		[DispId(155)]
-		[TypeLibFunc(0x40)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden)]
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		int SOProcessID();
 		
@@ -212,7 +212,7 @@ namespace COPTRLib
 	///
 	///Supported by the IConnectionPointContainer interface.
 	///</summary>
-	[TypeLibType(4096)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[Guid("C9E1AFB2-1172-11D7-83AD-0050DA238ADA")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport()]
