@@ -294,13 +294,10 @@ namespace COPTRLib
 		/// </summary>
 		private void Init()
 		{
-			System.Runtime.InteropServices.UCOMIConnectionPoint aUCOMIConnectionPoint = null;
-			System.Guid aEventGuid;
 			// These bytes build the Guid that FindConnectionPoint is asked for.
 			byte[] tmpguid = {178,175,225,201,114,17,215,17,131,173,0,80,218,35,138,218};
-			aEventGuid = new System.Guid(tmpguid);
-			m_ConnectionPointContainer.FindConnectionPoint(ref aEventGuid, out aUCOMIConnectionPoint);
-			m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(aUCOMIConnectionPoint));
+			System.Guid aEventGuid = new System.Guid(tmpguid);
+			m_ConnectionPointContainer.FindConnectionPoint(ref aEventGuid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public void add_StatusUpdateEvent(_DCoPtrEvents_StatusUpdateEventEventHandler handler)
